@@ -36,6 +36,8 @@ namespace Sleeper
         public FormSleeper()
         {
             InitializeComponent();
+            Player.PlayStateChange += Player_PlayStateChange;
+            Player.MediaError += Player_MediaError;
         }
 
         private void Player_PlayStateChange(int NewState)
@@ -129,6 +131,7 @@ namespace Sleeper
 
             Global.Interval = 1000;
             Global.Tick += new EventHandler(Global_Tick);
+            Global.Start();
 
             dateTimePicker1.Value = DateTime.Now;
             dateTimePicker2.Value = DateTime.Now.AddHours(1);
@@ -340,6 +343,31 @@ namespace Sleeper
             {
                 string artist = chilledplaylist.get_Item(i).getItemInfo("Artist");
                 listBox1.Items.Add(chilledplaylist.get_Item(i).name + " by " + artist);
+            }
+        }
+
+        private void startButton_Click(object sender, EventArgs e)
+        {
+            if (startButton.Text == "Start")
+            {
+                if (Godmode) listBox2.Items.Add("Start the playlist");
+                chilledplaylist = Player.newPlaylist("Sleeper", Settings1.Default.URL);
+                Player.currentPlaylist = chilledplaylist;
+                refillListbox1();
+                Player.controls.play();
+                startButton.Text = "Pause";
+            }
+            else if (startButton.Text == "Pause")
+            {
+                if (Godmode) listBox2.Items.Add("Pause the playback");
+                Player.controls.pause();
+                startButton.Text = "Play";
+            }
+            else
+            {
+                if (Godmode) listBox2.Items.Add("Play on");
+                Player.controls.play();
+                startButton.Text = "Pause";
             }
         }
 
