@@ -215,9 +215,10 @@ namespace WMPLib
         internal void OnMediaError(IWMPMedia item) => MediaError?.Invoke(item);
 
         // One change a tick, and none while a handler of the last one still runs (a dialog it shows pumps messages).
+        // A track ends only once every change before it has been raised.
         private void clock_Tick(object sender, EventArgs e)
         {
-            controls.Follow();
+            if (pending.Count == 0) controls.Follow();
             if (raising || pending.Count == 0) return;
             raising = true;
             try { pending.Dequeue()(); }
