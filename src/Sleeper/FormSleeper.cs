@@ -172,6 +172,7 @@ namespace Sleeper
             {
                 durationLabel.Text = Player.currentMedia.durationString;
                 currentTimeLabel.Text = Player.controls.currentPositionString;
+                if (Player.currentMedia.duration <= 0) return 0;
                 return (Convert.ToInt32((Player.controls.currentPosition / Player.currentMedia.duration) * seekBar.Maximum));
             }
             return seekBar.Value;
@@ -386,6 +387,7 @@ namespace Sleeper
 
         private void Removebutton_Click(object sender, EventArgs e)
         {
+            if (listBox1.SelectedIndex < 0) return;
             if (Godmode) listBox2.Items.Add("A track has been deleted");
             int curindex = listBox1.SelectedIndex;
             chilledplaylist.removeItem(chilledplaylist.get_Item(listBox1.Items.IndexOf(listBox1.SelectedItem)));
@@ -421,7 +423,7 @@ namespace Sleeper
                 for (int i = 0; i < chilledplaylist.count; ++i)
                 {
                     a = "\t\t\t<media src=\"";
-                    a = a + chilledplaylist.get_Item(i).sourceURL + "\"/>";
+                    a = a + System.Security.SecurityElement.Escape(chilledplaylist.get_Item(i).sourceURL) + "\"/>";
                     s.WriteLine(a);
                 }
 
@@ -467,7 +469,8 @@ namespace Sleeper
 
         private void seekBar_Scroll(object sender, EventArgs e)
         {
-            Player.controls.currentPosition = ((double)seekBar.Value) * (Player.currentMedia.duration / 50);
+            if (Player.currentMedia != null)
+                Player.controls.currentPosition = ((double)seekBar.Value) * (Player.currentMedia.duration / 50);
         }
 
         private void MuteCheckBox1_CheckedChanged(object sender, EventArgs e)

@@ -9,10 +9,11 @@ using Xunit;
 namespace Sleeper.Tests
 {
     // Each test runs the main window on a thread of its own, as Program runs it, on a playlist of
-    // short WAV files: Alpha (2 s), a missing file when asked for, Beta (1 s) and Gamma (6 s).
+    // short WAV files: Alpha (2 s), a missing file when asked for, Beta (1 s), Gamma (6 s) and Silence (0 s),
+    // in a folder whose name holds an ampersand.
     public class FormSleeperTests : IDisposable
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "R&B " + Path.GetRandomFileName());
         private readonly StringWriter output = new StringWriter();
         private readonly TextWriter console = Console.Out;
         private FormSleeper form;
@@ -43,7 +44,7 @@ namespace Sleeper.Tests
 
         private string Wav(string title)
         {
-            int seconds = title == "Alpha" ? 2 : title == "Beta" ? 1 : 6, rate = 8000;
+            int seconds = title == "Alpha" ? 2 : title == "Beta" ? 1 : title == "Silence" ? 0 : 6, rate = 8000;
             string name = title + ".wav";
             using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(folder, name))))
             {
@@ -100,8 +101,8 @@ namespace Sleeper.Tests
 
         private void Menu(string name) => Field<ToolStripMenuItem>(name).PerformClick();
 
-        private static void Raise(Control control, string handler, EventArgs e) =>
-            control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        private static void Raise(object target, string handler, EventArgs e) =>
+            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { e });
 
         // Does the action on the first dialog of type T that opens over the main window, from the dialog's own message loop.
         private static void OnDialog<T>(Action<T> action) where T : Form
@@ -203,6 +204,9 @@ namespace Sleeper.Tests
             {
                 PlayAlpha();
                 ListBox list = Control<ListBox>("listBox1");
+                list.SelectedIndex = -1;
+                Control<Button>("Removebutton").PerformClick();
+                Assert.Equal(3, list.Items.Count);
                 list.SelectedIndex = 1;
                 Raise(list, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { "Alpha by byAlpha", "Gamma by byGamma" }, Items("listBox1"));
@@ -237,13 +241,16 @@ namespace Sleeper.Tests
         [Fact]
         public void SeekBarAndTimesFollowAndSeek()
         {
-            Run(Playlist("list.wpl", false, "Gamma"), () =>
+            Run(Playlist("list.wpl", false, "Silence", "Gamma"), () =>
             {
+                TrackBar seekBar = Control<TrackBar>("seekBar");
+                Raise(seekBar, "OnScroll", EventArgs.Empty);
+                // The main window's clock ticks right after each change, so also while the silent track plays.
+                Player.PlayStateChange += state => Raise(Field<System.Windows.Forms.Timer>("Global"), "OnTick", EventArgs.Empty);
                 Control<Button>("startButton").PerformClick();
                 Label current = Control<Label>("currentTimeLabel");
                 Pump(() => current.Text != "0:00");
                 Assert.Equal("0:06", Control<Label>("durationLabel").Text);
-                TrackBar seekBar = Control<TrackBar>("seekBar");
                 Assert.True(seekBar.Value > 0);
                 seekBar.Value = 40;
                 Raise(seekBar, "OnScroll", EventArgs.Empty);
