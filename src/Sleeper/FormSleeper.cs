@@ -470,7 +470,7 @@ namespace Sleeper
         private void seekBar_Scroll(object sender, EventArgs e)
         {
             if (Player.currentMedia != null)
-                Player.controls.currentPosition = ((double)seekBar.Value) * (Player.currentMedia.duration / 50);
+                Player.controls.currentPosition = seekBar.Value * (Player.currentMedia.duration / seekBar.Maximum);
         }
 
         private void MuteCheckBox1_CheckedChanged(object sender, EventArgs e)
