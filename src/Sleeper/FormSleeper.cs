@@ -263,7 +263,6 @@ namespace Sleeper
 
         private void dateTimePicker2_ValueChanged(object sender, EventArgs e)
         {
-            e.ToString();
             if (Godmode) listBox2.Items.Add("dateTime picker value has been changed");
             CloseApp = false;
 
@@ -409,7 +408,7 @@ namespace Sleeper
         {
             try
             {
-                FileStream fs = System.IO.File.Create(Settings1.Default.URL);
+                FileStream fs = File.Create(Settings1.Default.URL);
                 StreamWriter s = new StreamWriter(fs);
 
                 // Write to the file:
@@ -419,12 +418,9 @@ namespace Sleeper
                 s.WriteLine("\t<body>");
                 s.WriteLine("\t\t<seq>");
 
-                string a = string.Empty;
                 for (int i = 0; i < chilledplaylist.count; ++i)
                 {
-                    a = "\t\t\t<media src=\"";
-                    a = a + System.Security.SecurityElement.Escape(chilledplaylist.get_Item(i).sourceURL) + "\"/>";
-                    s.WriteLine(a);
+                    s.WriteLine("\t\t\t<media src=\"" + System.Security.SecurityElement.Escape(chilledplaylist.get_Item(i).sourceURL) + "\"/>");
                 }
 
                 s.WriteLine("\t\t</seq>");
