@@ -85,7 +85,7 @@ namespace Sleeper
             this.listBox1.Name = "listBox1";
             this.listBox1.Size = new System.Drawing.Size(353, 95);
             this.listBox1.TabIndex = 2;
-            this.listBox1.DoubleClick += new System.EventHandler(this.listbox1_Click);
+            this.listBox1.DoubleClick += new System.EventHandler(this.listBox1_DoubleClick);
             this.listBox1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listBox1_KeyDown);
             // 
             // ffButton
@@ -244,7 +244,7 @@ namespace Sleeper
             this.MuteCheckBox.TabIndex = 14;
             this.MuteCheckBox.Text = "Mute";
             this.MuteCheckBox.UseVisualStyleBackColor = true;
-            this.MuteCheckBox.CheckedChanged += new System.EventHandler(this.MuteCheckBox1_CheckedChanged);
+            this.MuteCheckBox.CheckedChanged += new System.EventHandler(this.MuteCheckBox_CheckedChanged);
             // 
             // SDCheckBox
             // 
@@ -256,7 +256,7 @@ namespace Sleeper
             this.SDCheckBox.Size = new System.Drawing.Size(15, 14);
             this.SDCheckBox.TabIndex = 15;
             this.SDCheckBox.UseVisualStyleBackColor = true;
-            this.SDCheckBox.CheckedChanged += new System.EventHandler(this.SDCheckBox2_CheckedChanged);
+            this.SDCheckBox.CheckedChanged += new System.EventHandler(this.SDCheckBox_CheckedChanged);
             // 
             // shutdownCombo
             // 

@@ -177,7 +177,7 @@ namespace Sleeper
             }
             return seekBar.Value;
         }
-        private void listbox1_Click(object sender, EventArgs e)
+        private void listBox1_DoubleClick(object sender, EventArgs e)
         {
             if (Godmode) listBox2.Items.Add("listbox has been double clicked");
             try
@@ -469,12 +469,12 @@ namespace Sleeper
                 Player.controls.currentPosition = seekBar.Value * (Player.currentMedia.duration / seekBar.Maximum);
         }
 
-        private void MuteCheckBox1_CheckedChanged(object sender, EventArgs e)
+        private void MuteCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             Player.settings.mute = MuteCheckBox.Checked;
         }
 
-        private void SDCheckBox2_CheckedChanged(object sender, EventArgs e)
+        private void SDCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             Settings1.Default.Shutdown = SDCheckBox.Checked;
         }
